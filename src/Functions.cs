@@ -82,7 +82,7 @@ namespace HoroFunctions
 
         {
 
-            return Fix(value);
+            return Fract(value);
 
         }
 
