@@ -401,12 +401,18 @@ namespace HoroFunctions
         {
             double output = hr1 + hr2;
 
+            // Minutes that reach 1.00 have already become one hour of 100 minutes; give back 40.
+            if (Math.Round(Fract(hr1) + Fract(hr2), 10) >= 1)
+                output = output + (double)40 / 100;
+
             // Both inputs are hours.minutes. Each time the minutes part exceeds .59, 60 minutes
-            // become one hour, so 1.45 + 0.30 = 1.75 becomes 2.15.
-            while (output > (int)output + (double)59/100)
+            // become one hour, so 1.45 + 0.30 = 1.75 becomes 2.15 and 1.50 + 1.50 becomes 3.40.
+            // Rounding to 10 places keeps binary noise such as 1.59 - 1 = 0.5900000000000001 from
+            // counting as more than .59.
+            while (Math.Round(output - (int)output, 10) > (double)59/100)
             {
 
-                output = (output - (double)60 / 100) + 1;
+                output = Math.Round((output - (double)60 / 100) + 1, 10);
             }
 
             return output;

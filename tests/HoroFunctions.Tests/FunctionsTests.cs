@@ -84,6 +84,9 @@ namespace HoroFunctions.Tests
             Assert.Equal(150, Functions.MinToDec(2.30), Precision);
             Assert.Equal(2.3, Functions.DecToMin(150), Precision);
             Assert.Equal(2.15, Functions.AddHourMins(1.45, 0.30), Precision);
+            Assert.Equal(1.59, Functions.AddHourMins(1.59, 0), Precision);
+            Assert.Equal(3.0, Functions.AddHourMins(0.01, 2.59), Precision);
+            Assert.Equal(3.4, Functions.AddHourMins(1.50, 1.50), Precision);
         }
 
         [Fact]
