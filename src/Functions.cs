@@ -240,13 +240,12 @@ namespace HoroFunctions
                 convertMe = convertMe - 24;
             }
 
-            // This holds whole hours; secondsdecimal holds minutes, and 7.25 gives 07:15:00 on a
-            // fixed date.
-            double minutes = (int)(convertMe);
-            double secondsdecimal = Fract(convertMe) * 60;
+            // 7.25 gives 07:15:00 on a fixed date.
+            double hours = (int)(convertMe);
+            double minutes = Fract(convertMe) * 60;
 
-            double seconds = (int)(Fract(secondsdecimal) * 60);
-            return new DateTime(1900, 1, 1, (int)minutes, (int)(secondsdecimal), (int)seconds);
+            double seconds = (int)(Fract(minutes) * 60);
+            return new DateTime(1900, 1, 1, (int)hours, (int)(minutes), (int)seconds);
         }
 
 
