@@ -55,9 +55,7 @@ namespace HoroFunctions
 
         {
 
-            double WholeVal = Fix(Value);
-
-            return Value - WholeVal;
+            return Value - Fix(Value);
 
         }
 
@@ -241,11 +239,11 @@ namespace HoroFunctions
             }
 
             // 7.25 gives 07:15:00 on a fixed date.
-            double hours = (int)(convertMe);
+            int hours = (int)convertMe;
             double minutes = Fract(convertMe) * 60;
 
-            double seconds = (int)(Fract(minutes) * 60);
-            return new DateTime(1900, 1, 1, (int)hours, (int)(minutes), (int)seconds);
+            int seconds = (int)(Fract(minutes) * 60);
+            return new DateTime(1900, 1, 1, hours, (int)minutes, seconds);
         }
 
 
@@ -402,16 +400,16 @@ namespace HoroFunctions
 
             // Minutes that reach 1.00 have already become one hour of 100 minutes; give back 40.
             if (Math.Round(Fract(hr1) + Fract(hr2), 10) >= 1)
-                output = output + (double)40 / 100;
+                output = output + 0.40;
 
             // Both inputs are hours.minutes. Each time the minutes part exceeds .59, 60 minutes
             // become one hour, so 1.45 + 0.30 = 1.75 becomes 2.15 and 1.50 + 1.50 becomes 3.40.
             // Rounding to 10 places keeps binary noise such as 1.59 - 1 = 0.5900000000000001 from
             // counting as more than .59.
-            while (Math.Round(output - (int)output, 10) > (double)59/100)
+            while (Math.Round(output - (int)output, 10) > 0.59)
             {
 
-                output = Math.Round((output - (double)60 / 100) + 1, 10);
+                output = Math.Round(output - 0.60 + 1, 10);
             }
 
             return output;
@@ -423,7 +421,7 @@ namespace HoroFunctions
         public static double DegFractToDec(double degf)
         {
 
-            return (double)((int)degf + (Fract(degf) / 60) * 100);
+            return (int)degf + Fract(degf) / 60 * 100;
         }
 
         public static double DecFractToDeg(double hourDec)
@@ -434,7 +432,7 @@ namespace HoroFunctions
              siderealTime = 5 + (0.54 * (36/60))
              */
 
-            return (double)((int)hourDec + Fract(hourDec) * (36.0 / 60));
+            return (int)hourDec + Fract(hourDec) * (36.0 / 60);
         }
 
         /// <summary>
@@ -442,7 +440,7 @@ namespace HoroFunctions
         /// </summary>
         public static double TimeToDec(DateTime time)
         {
-            return (double)(((double)time.Hour) + (time.Minute / (double)60) + (time.Second / (double)3600));
+            return time.Hour + time.Minute / 60.0 + time.Second / 3600.0;
 
         }
 
